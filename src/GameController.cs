@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using StateMachineBehaviour;
+using static StateMachineBehaviour;
 using UnityEngine.UI;
 using System;
 
