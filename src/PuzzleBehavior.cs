@@ -208,20 +208,23 @@ public class PuzzleBehavior : MonoBehaviour {
 	/// Tries types 1 to numberOfRows, starting at a random one and wrapping round. A type is taken
 	/// only if it has appeared fewer than numberOfRows times so far and fewer than
 	/// numberOfColumns-2 times above this cell. With 4 columns, at most two cells in a column share
-	/// a type.
+	/// a type. When a full round finds none, the column rule is dropped and the next type still
+	/// under numberOfRows uses is taken, so every colour still appears numberOfRows times.
 	/// </summary>
 	private Quad.Type GetRandomType(LevelItem level, int row, int column) {
 		Quad.Type type = Quad.Type.RED;
 		// Range with int arguments excludes the maximum, so this yields 1 to numberOfRows.
 		int typeIndex = UnityEngine.Random.Range(1,level.numberOfRows+1);
 		bool isFind = false;
+		int tries = 0;
 
 		while(!isFind) {
 			type = (Quad.Type)typeIndex;
 			if(NumberOfTypes (level, type, row, column) < level.numberOfRows && 
-			   NumberOfTypeByColumn (level, type, row, column) < level.numberOfColumns - 2) {
+			   (NumberOfTypeByColumn (level, type, row, column) < level.numberOfColumns - 2 || tries >= level.numberOfRows)) {
 				isFind = true;
 			}
+			tries++;
 
 			if(typeIndex < level.numberOfRows) {
 				typeIndex++;
