@@ -16,6 +16,7 @@ public class PlayGameScene
 	public GameController controller;
 	public PuzzleBehavior puzzle;
 	public GameObject[] modeButtons;
+	public Image background;
 
 	/// <summary>
 	/// Points the data paths, seeds Random, loads the scene and runs its first frame.
@@ -65,7 +66,7 @@ public class PlayGameScene
 			Tile(prefabs, "quadHalf" + size + "x" + size + "Prefab");
 		}
 
-		Themed(new GameObject("background"), "background").AddComponent<Image>();
+		background = Themed(new GameObject("background"), "background").AddComponent<Image>();
 		Themed(new GameObject("tutorialOverlay"), "tutorialBackground").AddComponent<Image>();
 		Themed(controller.titleChromaText.gameObject, "title");
 	}

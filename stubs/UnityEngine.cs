@@ -72,7 +72,7 @@ namespace UnityEngine
 		{
 			var component = new T { gameObject = this };
 			// As scene loading leaves it, a public field of a [Serializable] class holds a new instance.
-			foreach (FieldInfo field in typeof(T).GetFields().Where(f => f.FieldType.IsClass && f.FieldType.IsSerializable && !f.FieldType.IsArray && f.FieldType != typeof(string)))
+			foreach (FieldInfo field in typeof(T).GetFields().Where(f => f.FieldType.IsClass && f.FieldType.IsDefined(typeof(SerializableAttribute), false) && f.FieldType != typeof(string)))
 				field.SetValue(component, Activator.CreateInstance(field.FieldType));
 			components.Add(component);
 			return component;

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using System.Linq;
+using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
@@ -17,6 +17,9 @@ public abstract class SceneTest : IDisposable
 	protected SceneTest()
 	{
 		BillingService.SetPurchasedForTest("remove_ads", false);
+		PlayGamesPlatform.Instance.scores.Clear();
+		PlayGamesPlatform.Instance.progress.Clear();
+		PlayGamesPlatform.Instance.steps.Clear();
 		PlayGameScene.Start(dataPath, 1);
 	}
 
@@ -38,13 +41,15 @@ public abstract class SceneTest : IDisposable
 	}
 
 	/// <summary>
-	/// Saves the tutorial as played, so that Play starts a round in the saved mode.
+	/// Saves the tutorial as played, and has the game read it, so that Play starts a round in the
+	/// saved mode.
 	/// </summary>
 	protected static void SkipTutorial()
 	{
 		PlayerData data = PlayerData.Load();
 		data.playedTutorial = true;
 		PlayerData.Save(data);
+		Game.LoadPlayerData();
 	}
 
 	/// <summary>
@@ -55,6 +60,19 @@ public abstract class SceneTest : IDisposable
 		Press("drag 1 0 1 2");
 		Press("drag 2 2 0 2");
 		Press("drag 0 2 0 0");
+	}
+
+	/// <summary>
+	/// What the commands print: the stand-ins' screens and links.
+	/// </summary>
+	protected static string Output(params string[] commands)
+	{
+		var output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(output);
+		try { foreach (string command in commands) Press(command); }
+		finally { Console.SetOut(console); }
+		return output.ToString();
 	}
 
 	public void Dispose() => Directory.Delete(dataPath, true);
