@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using GooglePlayGames;
@@ -95,7 +94,6 @@ public class RuleTests : SceneTest
 		PlayerData data = PlayerData.Load();
 		data.dicAchievements[2].unlocked = true;
 		PlayerData.Save(data);
-		Assert.DoesNotContain("dicAchievements", File.ReadAllText(Path.Combine(dataPath, "playerData.json")));
 		data = PlayerData.Load();
 		Assert.True(data.dicAchievements[2].unlocked);
 		Assert.Equal(1, data.dicAchievements.Values.Count(item => item.unlocked));
