@@ -48,8 +48,12 @@ public class PlayGameScene
 		controller.puzzleAnimator = new GameObject("puzzleAnimator").AddComponent<Animator>();
 		controller.puzzlePanel.transform.SetParent(controller.gamePlayPanel.transform, false);
 		controller.chromaPanel.transform.SetParent(controller.gamePlayPanel.transform, false);
-		modeButtons = Enumerable.Range(0, 6).Select(mode => Child(controller.gameModePanel, "mode" + mode)).ToArray();
-		foreach (GameObject button in modeButtons) button.tag = Array.IndexOf(modeButtons, button).ToString();
+		modeButtons = new GameObject[6];
+		for (int mode = 0; mode < modeButtons.Length; mode++)
+		{
+			modeButtons[mode] = Child(controller.gameModePanel, "mode" + mode);
+			modeButtons[mode].tag = mode.ToString();
+		}
 
 		puzzle = new GameObject("puzzle").AddComponent<PuzzleBehavior>();
 		puzzle.parentObject = Child(controller.puzzlePanel, "board");
