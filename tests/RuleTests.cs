@@ -18,20 +18,21 @@ public class RuleTests : SceneTest
 		int[,] layout = { { 3, 1, 3 }, { 2, 2, 1 }, { 1, 2, 3 } };
 		int[,] places = { { 0, 1, 2 }, { 10, 11, 12 }, { 20, 21, 22 } };
 		Vector3 corner = Puzzle.puzzle[0, 0].transform.position;
+		int[,] Places() => Grid(Puzzle.puzzle, quad => quad.row * 10 + quad.column);
 
 		Puzzle.ShiftRightRow(0, 3);
 		Assert.Equal(new[,] { { 3, 3, 1 }, { 2, 2, 1 }, { 1, 2, 3 } }, Types());
-		Assert.Equal(places, Grid(Puzzle.puzzle, quad => quad.row * 10 + quad.column));
+		Assert.Equal(places, Places());
 		PlayGameScene.Frames(0.2f);
 		Assert.Equal(corner, Puzzle.puzzle[0, 0].transform.position);
 		Puzzle.ShiftLeftRow(0, 3);
 		Assert.Equal(layout, Types());
 		Puzzle.ShiftDownColumn(0, 3);
 		Assert.Equal(new[,] { { 1, 1, 3 }, { 3, 2, 1 }, { 2, 2, 3 } }, Types());
-		Assert.Equal(places, Grid(Puzzle.puzzle, quad => quad.row * 10 + quad.column));
+		Assert.Equal(places, Places());
 		Puzzle.ShiftUpColumn(0, 3);
 		Assert.Equal(layout, Types());
-		Assert.Equal(places, Grid(Puzzle.puzzle, quad => quad.row * 10 + quad.column));
+		Assert.Equal(places, Places());
 	}
 
 	[Fact]
