@@ -396,13 +396,16 @@ public class GameController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Leaves PRE_START's START state after half a second by switching to PLAY.
+	/// Leaves PRE_START's START state after half a second by switching to PLAY, unless the
+	/// player paused or left the round meanwhile.
 	/// </summary>
 	IEnumerator WaitDestroyPuzzle () {
 			isRunning = true;
 			yield return new WaitForSeconds (0.5f);
 			loadingPanel.SetActive(false);
-			SwitchState(StateMachine.PLAY);
+			if (getCurrentStateMachine() == StateMachine.START) {
+				SwitchState(StateMachine.PLAY);
+			}
 			isRunning = false;
 	}
 
@@ -468,6 +471,12 @@ public class GameController : MonoBehaviour {
 
 	public void Pause()
    	{
+		// Ignored when already paused, as during the win delays, so that no pause panel is left
+		// over the state that those delays switch to.
+		if (getCurrentStateMachine() == StateMachine.PAUSED)
+		{
+			return;
+		}
 		pausePanel.SetActive(true);
 		puzzlePanel.SetActive(false);
 		chromaPanel.SetActive(false);

@@ -14,52 +14,58 @@ public class SocialPlatforms : MonoBehaviour {
 	void Update () {
 	}
 
-	public void Authenticate(){
+	public void Authenticate(System.Action onSignedIn = null){
 		Social.localUser.Authenticate((bool success) => {
 			if (!success) {
 				return;
+			}
+			if (onSignedIn != null) {
+				onSignedIn();
 			}
 		});
 	}
 
 	/// <summary>
-	/// Starts sign-in only when not signed in; the outcome is not awaited.
+	/// Runs the call at once when signed in; else starts sign-in and runs it only once sign-in
+	/// succeeds.
 	/// </summary>
-	public void IsAuthenticated() {
+	public void IsAuthenticated(System.Action onSignedIn) {
 		if (!PlayGamesPlatform.Instance.IsAuthenticated()) {
-			Authenticate();
+			Authenticate(onSignedIn);
+		} else {
+			onSignedIn();
 		}
 	}
 
 	public void ShowLeaderboards(){
-		IsAuthenticated();
-		Social.ShowLeaderboardUI();
+		IsAuthenticated(Social.ShowLeaderboardUI);
 	}
 
 	public void ReportScore(long highscore, string leaderboardID){
-		IsAuthenticated();
-		Debug.Log("Reporting score " + highscore + " on leaderboard " + leaderboardID);
-		Social.ReportScore(highscore, leaderboardID, (bool success) => {
-			Debug.Log(success ? "Reported score successfully" : "Failed to report score");
+		IsAuthenticated(() => {
+			Debug.Log("Reporting score " + highscore + " on leaderboard " + leaderboardID);
+			Social.ReportScore(highscore, leaderboardID, (bool success) => {
+				Debug.Log(success ? "Reported score successfully" : "Failed to report score");
+			});
 		});
 	}
 
 	public void ShowAchievements() {
-		IsAuthenticated();
-		Social.ShowAchievementsUI();
+		IsAuthenticated(Social.ShowAchievementsUI);
 	}
 
 	public void ReportAchievement(string achievementID){
-		IsAuthenticated();
-		// Progress 100 marks the achievement fully unlocked.
-		Social.ReportProgress(achievementID, 100.0f, (bool result) => {
-			Debug.Log(result ? "Reported achievement" : "Failed to report achievement");
+		IsAuthenticated(() => {
+			// Progress 100 marks the achievement fully unlocked.
+			Social.ReportProgress(achievementID, 100.0f, (bool result) => {
+				Debug.Log(result ? "Reported achievement" : "Failed to report achievement");
+			});
 		});
 	}
 
 	public void ReportIncrementAchievement(string achievementID, int value){
-		PlayGamesPlatform.Instance.IncrementAchievement(achievementID, value, (bool success) => {
-		});
+		IsAuthenticated(() => PlayGamesPlatform.Instance.IncrementAchievement(achievementID, value, (bool success) => {
+		}));
 	}
 
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Google Play Games service, which cannot be reached here: it signs in a local
-// player, keeps what is reported, and its two screens print what it kept.
+// player, keeps what a signed-in player reports, and its two screens print what it kept.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -23,13 +23,19 @@ namespace GooglePlayGames
 
 		public ILocalUser localUser => this;
 
+		// Sign-in answers on the next frame, as the service answers after the call returns.
 		public void Authenticate(Action<bool> callback)
 		{
-			authenticated = true;
-			callback(true);
+			EngineLoop.AnswerNextFrame(() =>
+			{
+				authenticated = true;
+				callback(true);
+			});
 		}
 
 		public bool IsAuthenticated() => authenticated;
+
+		public void SignOut() => authenticated = false;
 
 		// Each callback answers whether the call was taken: only a signed-in player's are.
 		public void ReportScore(long score, string board, Action<bool> callback)
@@ -52,12 +58,14 @@ namespace GooglePlayGames
 
 		public void ShowLeaderboardUI()
 		{
+			if (!authenticated) return;
 			Console.WriteLine("Leaderboards:");
 			foreach (KeyValuePair<string, long> score in scores) Console.WriteLine($"  {score.Key}: {score.Value}");
 		}
 
 		public void ShowAchievementsUI()
 		{
+			if (!authenticated) return;
 			Console.WriteLine("Achievements:");
 			foreach (KeyValuePair<string, double> item in progress) Console.WriteLine($"  {item.Key}: {item.Value}%");
 			foreach (KeyValuePair<string, int> item in steps) Console.WriteLine($"  {item.Key}: {item.Value} steps");

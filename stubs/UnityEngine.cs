@@ -187,13 +187,17 @@ namespace UnityEngine
 
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly List<Tween> tweens = new List<Tween>();
+		static readonly List<Action> answers = new List<Action>();
 
 		/// <summary>
-		/// One frame: Start once for each behaviour new to an active object, Update for each, then
-		/// coroutines and tweens advance.
+		/// One frame: the services' pending answers, then Start once for each behaviour new to an
+		/// active object, Update for each, then coroutines and tweens advance.
 		/// </summary>
 		public static void Step(float deltaTime)
 		{
+			List<Action> due = new List<Action>(answers);
+			answers.Clear();
+			due.ForEach(answer => answer());
 			Time.deltaTime = deltaTime;
 			Input.NextFrame();
 			List<MonoBehaviour> behaviours = GameObject.scene.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
@@ -233,6 +237,11 @@ namespace UnityEngine
 			if (!routine.body.MoveNext()) routines.Remove(routine);
 			else routine.wait = routine.body.Current is WaitForSeconds wait ? wait.seconds : 0;
 		}
+
+		/// <summary>
+		/// A service's answer, given at the start of the next frame, after its call has returned.
+		/// </summary>
+		internal static void AnswerNextFrame(Action answer) => answers.Add(answer);
 
 		internal static void AddTween(Transform target, float duration, Vector3 to)
 		{

@@ -17,6 +17,7 @@ public class JobTests : SceneTest
 		Assert.Equal(StateMachine.HOME, State);
 		Assert.True(Game.homePanel.activeSelf);
 		Assert.False(Game.finishPanel.activeSelf);
+		PlayGameScene.Frames(0.1f);
 		Assert.True(PlayGamesPlatform.Instance.IsAuthenticated());
 		Assert.StartsWith("<color=#B71C1CFF>C</color>", Game.titleChromaText.text);
 		PlayerData data = PlayerData.Load();
@@ -198,6 +199,9 @@ public class JobTests : SceneTest
 		string shown = Output("leaderboards", "achievements");
 		Assert.Contains(ChromaStackIDs.leaderboard_normal + ": 999", shown);
 		Assert.Contains(ChromaStackIDs.achievement_normal_mirror_mode + ": 100%", shown);
+		// Signed out, each screen waits for sign-in before it shows.
+		PlayGamesPlatform.Instance.SignOut();
+		Assert.Equal(shown, Output("leaderboards", "achievements"));
 	}
 
 	[Fact]

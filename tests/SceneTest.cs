@@ -20,6 +20,7 @@ public abstract class SceneTest : IDisposable
 		PlayGamesPlatform.Instance.scores.Clear();
 		PlayGamesPlatform.Instance.progress.Clear();
 		PlayGamesPlatform.Instance.steps.Clear();
+		PlayGamesPlatform.Instance.SignOut();
 		PlayGameScene.Start(dataPath, 1);
 	}
 
