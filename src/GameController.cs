@@ -641,10 +641,10 @@ public class GameController : MonoBehaviour {
 		PlayerData.Save( playerData);
 
 		// All four bests are reported on every win, including untouched ones still at 999.
-		socialPlatforms.ReportScore(playerData.bestNormal, "YOUR_LEADERBOARD_NORMAL_ID");
-		socialPlatforms.ReportScore(playerData.bestHard, "YOUR_LEADERBOARD_HARD_ID");
-		socialPlatforms.ReportScore(playerData.bestHardest, "YOUR_LEADERBOARD_HARDEST_ID");
-		socialPlatforms.ReportScore(playerData.bestInsane, "YOUR_LEADERBOARD_INSANE_ID");
+		socialPlatforms.ReportScore(playerData.bestNormal, ChromaStackIDs.leaderboard_normal);
+		socialPlatforms.ReportScore(playerData.bestHard, ChromaStackIDs.leaderboard_hard);
+		socialPlatforms.ReportScore(playerData.bestHardest, ChromaStackIDs.leaderboard_hardest);
+		socialPlatforms.ReportScore(playerData.bestInsane, ChromaStackIDs.leaderboard_insane);
 		Debug.Log("Reported Scores");
 		
 		scoreText.text = playerData.moves.ToString();
