@@ -38,7 +38,7 @@ public class GameController : MonoBehaviour {
 	/// True while a first tile is held and a second tile is awaited; cleared after each completed
 	/// drag and on every PRE_START.
 	/// </summary>
-	bool state;
+	bool isFirstTileHeld;
 
 	void Start ()
     {
@@ -134,19 +134,19 @@ public class GameController : MonoBehaviour {
 					}
 				}
 
-				if (!state)
+				if (!isFirstTileHeld)
 				{
 					if (Input.GetMouseButtonDown(0))
 					{
 						RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 						if(hit.collider!=null){
 							hitOne = hit.collider.gameObject;
-							state = true;
+							isFirstTileHeld = true;
 							Debug.Log("First click! Id: "+hitOne.GetComponent<Quad>().id+" Row: "+hitOne.GetComponent<Quad>().row+" Column: "+hitOne.GetComponent<Quad>().column);
 						}
 					}
 				}
-				else if (state && Input.GetMouseButton (0))
+				else if (isFirstTileHeld && Input.GetMouseButton (0))
 				{
 					RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 				
@@ -189,7 +189,7 @@ public class GameController : MonoBehaviour {
 						}
 						
 						puzzle.PrintPuzzle(level);
-						state = false;
+						isFirstTileHeld = false;
 					}
 				}
 
@@ -204,7 +204,7 @@ public class GameController : MonoBehaviour {
 
 			playerData.moves = 0;
 			playerData.time = 0;
-			state = false;
+			isFirstTileHeld = false;
 			if (!playerData.playedTutorial)
 			{
 				// The first level entry doubles as the tutorial layout, and gameMode indexes the
@@ -288,19 +288,19 @@ public class GameController : MonoBehaviour {
 						}
 				}
 
-				if (!state)
+				if (!isFirstTileHeld)
 				{
 					if (Input.GetMouseButtonDown(0))
 					{
 						RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 						if(hit.collider!=null){
 							hitOne = hit.collider.gameObject;
-							state = true;
+							isFirstTileHeld = true;
 							Debug.Log("First click! Id: "+hitOne.GetComponent<Quad>().id+" Row: "+hitOne.GetComponent<Quad>().row+" Column: "+hitOne.GetComponent<Quad>().column);
 						}
 					}
 				}
-				else if (state && Input.GetMouseButton (0))
+				else if (isFirstTileHeld && Input.GetMouseButton (0))
 				{
 					RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 				
@@ -339,7 +339,7 @@ public class GameController : MonoBehaviour {
 							}
 						}
 						puzzle.PrintPuzzle(level);
-						state = false;
+						isFirstTileHeld = false;
 
 						// Counts every completed drag, including one between tiles sharing neither
 						// row nor column, which shifts nothing.
