@@ -104,7 +104,7 @@ public class PuzzleBehavior : MonoBehaviour {
 				// The prefab size follows the row count, not the column count.
 				GameObject quadHeaderPrefab = GetQuadHalfPrefab(numberOfRows);
 
-				GameObject quadHeader = (GameObject)Instantiate(quadHeaderPrefab, new Vector3(positionXHolder,positionY), Quaternion.identity);
+				GameObject quadHeader = Instantiate(quadHeaderPrefab, new Vector3(positionXHolder,positionY), Quaternion.identity);
 				Image quadHeaderImage = quadHeader.GetComponent<Image>();
 				Quad quadHeaderScript = quadHeader.GetComponent<Quad>();
 				quadHeaderScript.id = quadID;
@@ -177,7 +177,7 @@ public class PuzzleBehavior : MonoBehaviour {
 			for (int j = 0; j < numberOfColumns; j++) {
 				GameObject quadPrefab = GetQuadPrefab(numberOfRows);
 
-				GameObject quad = (GameObject)Instantiate(quadPrefab, new Vector3(positionXHolder,positionY), Quaternion.identity);
+				GameObject quad = Instantiate(quadPrefab, new Vector3(positionXHolder,positionY), Quaternion.identity);
 				Image quadImage = quad.GetComponent<Image>();
 				Quad quadScript = quad.GetComponent<Quad>();
 				quadScript.id = quadID;
@@ -297,7 +297,7 @@ public class PuzzleBehavior : MonoBehaviour {
 			for (int j = 0; j < numberOfColumns; j++) {
 				GameObject quadPrefab = GetQuadPrefab(numberOfRows);
 
-				GameObject quad = (GameObject)Instantiate(quadPrefab, new Vector3(positionXHolder,positionY), Quaternion.identity);
+				GameObject quad = Instantiate(quadPrefab, new Vector3(positionXHolder,positionY), Quaternion.identity);
 				Image quadImage = quad.GetComponent<Image>();
 				Quad quadScript = quad.GetComponent<Quad>();
 				quadScript.id = quadID;
