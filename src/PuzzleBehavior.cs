@@ -90,10 +90,8 @@ public class PuzzleBehavior : MonoBehaviour {
 	/// </summary>
 	public void GenerateHeaderLevelPuzzle (LevelItem level) {
 		int quadID = 1;
-		int numberOfQuads = 0;
 		int numberOfRows = level.numberOfRows;
 		int numberOfColumns = level.numberOfColumns;
-		int positionX = level.positionX;
 		int positionXHolder = level.positionX;
 		int positionY = 0;
 
@@ -124,7 +122,6 @@ public class PuzzleBehavior : MonoBehaviour {
 				
 				positionXHolder += level.espaceSize;
 				quadID++;
-				numberOfQuads++;
 			}
 		}
 
@@ -162,7 +159,6 @@ public class PuzzleBehavior : MonoBehaviour {
 	/// </summary>
 	public void GeneratePuzzle (LevelItem level) {
 		int quadID = 1;
-		int numberOfQuads = 0;
 		int numberOfRows = level.numberOfRows;
 		int numberOfColumns = level.numberOfColumns;
 		int positionX = level.positionX;
@@ -196,7 +192,6 @@ public class PuzzleBehavior : MonoBehaviour {
 
 				positionXHolder += level.espaceSize;
 				quadID++;
-				numberOfQuads++;
 			}
 			// Each row sits espaceSize lower, and X returns to the level's left edge.
 			positionY -= level.espaceSize;
@@ -332,11 +327,6 @@ public class PuzzleBehavior : MonoBehaviour {
 		Debug.Log("Down");
 
 		Quad firstQuad = puzzle[firstRow,column].GetComponent<Quad>();
-		Color32 auxColor = firstQuad.color;
-		Quad.Type auxType = firstQuad.type;
-		int auxRow = firstQuad.row;
-		int auxColumn = firstQuad.column;
-		int auxID = firstQuad.id;
 		Vector3 auxPosition = firstQuad.transform.position;
 		GameObject auxPuzzle = puzzle[lastRow,column];
 
@@ -381,11 +371,6 @@ public class PuzzleBehavior : MonoBehaviour {
 		Debug.Log("Up");
 
 		Quad lastQuad = puzzle[lastRow,column].GetComponent<Quad>();
-		Color32 auxColor = lastQuad.color;
-		Quad.Type auxType = lastQuad.type;
-		int auxRow = lastQuad.row;
-		int auxColumn = lastQuad.column;
-		int auxID = lastQuad.id;
 		Vector3 auxPosition = lastQuad.transform.position;
 		GameObject auxPuzzle = puzzle[firstRow,column];
 
@@ -425,11 +410,6 @@ public class PuzzleBehavior : MonoBehaviour {
 		Debug.Log("Right");
 
 		Quad firstQuad = puzzle[row,firstColumn].GetComponent<Quad>();
-		Color32 auxColor = firstQuad.color;
-		Quad.Type auxType = firstQuad.type;
-		int auxRow = firstQuad.row;
-		int auxColumn = firstQuad.column;
-		int auxID = firstQuad.id;
 		Vector3 auxPosition = firstQuad.transform.position;
 		GameObject auxPuzzle = puzzle[row,lastColumn];
 
@@ -468,11 +448,6 @@ public class PuzzleBehavior : MonoBehaviour {
 		Debug.Log("Left");
 
 		Quad lastQuad = puzzle[row,lastColumn].GetComponent<Quad>();
-		Color32 auxColor = lastQuad.color;
-		Quad.Type auxType = lastQuad.type;
-		int auxRow = lastQuad.row;
-		int auxColumn = lastQuad.column;
-		int auxID = lastQuad.id;
 		Vector3 auxPosition = lastQuad.transform.position;
 		GameObject auxPuzzle = puzzle[row,firstColumn];
 
@@ -488,7 +463,6 @@ public class PuzzleBehavior : MonoBehaviour {
 		}
 
 		for (int j = 0; j < numberOfColumns; j++) {
-			Quad quad = puzzle[row,j].GetComponent<Quad>();
 			if(j == lastColumn) {
 				puzzle[row,j] = auxPuzzle;
 			} else {
