@@ -7,7 +7,7 @@ using Xunit;
 using static StateMachineBehaviour;
 
 /// <summary>
-/// One test a job of shared/JOBS.md, run from the start as a player would.
+/// One test for each thing a player can do, run from the start as a player would.
 /// </summary>
 public class JobTests : SceneTest
 {
